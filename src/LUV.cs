@@ -82,12 +82,11 @@ namespace AzImageModes
                     X = (float)(5.650675255693056 * ((.490) * R + (.310) * G + (.200) * B));
                     Y = (float)(5.650675255693056 * ((.17697) * R + (.81240) * G + (.01063) * B));
                     Z = (float)(5.650675255693056 * ((0) * R + (.01) * G + (.99) * B));
-                    // Math.Pow(0, 3) is 0, so this branch is taken only when Y / Y_n is zero or
-                    // below.
-                    if (Y / Y_n <= Math.Pow(0, 3))
-                        L = (float)(Math.Pow(9, 3) * Y / Y_n);
+                    // Below (6/29)^3 the cube root is replaced by its linear part, (29/3)^3 * Y / Y_n.
+                    if (Y / Y_n <= Math.Pow(6.0 / 29, 3))
+                        L = (float)(Math.Pow(29.0 / 3, 3) * Y / Y_n);
                     else
-                        L = (float)(116 * Math.Pow((double)(Y / Y_n), 3) - 16);
+                        L = (float)(116 * Math.Pow((double)(Y / Y_n), 1.0 / 3) - 16);
                     var_u = (4 * X) / (X + 15 * Y + 3 * Z);
                     var_v = (9 * Y) / (X + 15 * Y + 3 * Z);
                     // U and V are multiplied by 10 before clamping, so small chroma differences
