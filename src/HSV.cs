@@ -50,6 +50,7 @@ namespace AzImageModes
                         .SetPixel(i, j, System.Drawing.Color.FromArgb(((int)a), ((int)a), ((int)a)));
                     SaturationHistogram[(int)a]++;
                 }
+            bmp.Dispose();
         }
     }
 }

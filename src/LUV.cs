@@ -48,6 +48,7 @@ namespace AzImageModes
             LHistogram = new long[256];
             UHistogram = new long[256];
             VHistogram = new long[256];
+            LHistogram[0] = UHistogram[0] = VHistogram[0] = 0;
 
             float X;
             float Y;
@@ -98,7 +99,6 @@ namespace AzImageModes
                     if (L < 0) L = 0; if (L > 255) L = 255;
                     if (U < 0) U = 0; if (U > 255) U = 255;
                     if (V < 0) V = 0; if (V > 255) V = 255;
-                    LHistogram[0] = UHistogram[0] = VHistogram[0] = 0;
 
 
                     bmpx.SetPixel(i, j, System.Drawing.Color.FromArgb(((int)L), ((int)L), ((int)L)));
@@ -111,6 +111,7 @@ namespace AzImageModes
             LBand = new Bitmap(bmpx);
             UBand = new Bitmap(bmpy);
             VBand = new Bitmap(bmpz);
+            bmp.Dispose(); bmpx.Dispose(); bmpy.Dispose(); bmpz.Dispose();
     }
     }
 }

@@ -76,6 +76,7 @@ namespace AzImageModes
                         BlueBand.SetPixel(i, j, System.Drawing.Color.FromArgb(0, 0, a));
                         BlueHistogram[a]++;
                 }
+            bmp.Dispose();
         }
 
 

@@ -83,6 +83,7 @@ namespace AzImageModes
             XBand = new Bitmap(bmpx);
             YBand = new Bitmap(bmpy);
             ZBand = new Bitmap(bmpz);
+            bmp.Dispose(); bmpx.Dispose(); bmpy.Dispose(); bmpz.Dispose();
         }
     }
 }

@@ -104,6 +104,7 @@ namespace AzImageModes.Tests
             AssertGrey(luv.LBand, 1, 92);
             AssertGrey(luv.UBand, 1, 0);
             AssertGrey(luv.VBand, 1, 255);
+            Assert.Equal(1, luv.LHistogram[0]);
             Assert.Equal(1, luv.UHistogram[33]);
             Assert.Equal(1, luv.VHistogram[255]);
         }
