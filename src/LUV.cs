@@ -41,9 +41,9 @@ namespace AzImageModes
         public LUV(Bitmap BitmapImage)
         {
             Bitmap bmp = new Bitmap(BitmapImage);
-            Bitmap bmpx = new Bitmap(BitmapImage);
-            Bitmap bmpy = new Bitmap(BitmapImage);
-            Bitmap bmpz = new Bitmap(BitmapImage);
+            Bitmap bmpl = new Bitmap(BitmapImage);
+            Bitmap bmpu = new Bitmap(BitmapImage);
+            Bitmap bmpv = new Bitmap(BitmapImage);
 
             LHistogram = new long[256];
             UHistogram = new long[256];
@@ -101,17 +101,17 @@ namespace AzImageModes
                     if (V < 0) V = 0; if (V > 255) V = 255;
 
 
-                    bmpx.SetPixel(i, j, System.Drawing.Color.FromArgb(((int)L), ((int)L), ((int)L)));
+                    bmpl.SetPixel(i, j, System.Drawing.Color.FromArgb(((int)L), ((int)L), ((int)L)));
                     LHistogram[(int)L]++;
-                    bmpy.SetPixel(i, j, System.Drawing.Color.FromArgb(((int)U), ((int)U), ((int)U)));
+                    bmpu.SetPixel(i, j, System.Drawing.Color.FromArgb(((int)U), ((int)U), ((int)U)));
                     UHistogram[(int)U]++;
-                    bmpz.SetPixel(i, j, System.Drawing.Color.FromArgb(((int)V), ((int)V), ((int)V)));
+                    bmpv.SetPixel(i, j, System.Drawing.Color.FromArgb(((int)V), ((int)V), ((int)V)));
                     VHistogram[(int)V]++;
                 }
-            LBand = new Bitmap(bmpx);
-            UBand = new Bitmap(bmpy);
-            VBand = new Bitmap(bmpz);
-            bmp.Dispose(); bmpx.Dispose(); bmpy.Dispose(); bmpz.Dispose();
+            LBand = new Bitmap(bmpl);
+            UBand = new Bitmap(bmpu);
+            VBand = new Bitmap(bmpv);
+            bmp.Dispose(); bmpl.Dispose(); bmpu.Dispose(); bmpv.Dispose();
     }
     }
 }
