@@ -61,9 +61,9 @@ namespace AzImageModes
             float V;
             float var_u;
             float var_v;
-            float X_n = (float)1440.9222;
-            float Y_n = (float)1440.9222;
-            float Z_n = (float)1440.9222;
+            float X_n = 1440.9222f;
+            float Y_n = 1440.9222f;
+            float Z_n = 1440.9222f;
             // X_n, Y_n and Z_n are equal, so u_n = 4/19 (about 0.2105) and v_n = 9/19 (about
             // 0.4737).
             float u_n = (4 * X_n) / (X_n + 15 * Y_n + 3 * Z_n);
@@ -87,7 +87,7 @@ namespace AzImageModes
                     if (Y / Y_n <= Math.Pow(6.0 / 29, 3))
                         L = (float)(Math.Pow(29.0 / 3, 3) * Y / Y_n);
                     else
-                        L = (float)(116 * Math.Pow((double)(Y / Y_n), 1.0 / 3) - 16);
+                        L = (float)(116 * Math.Pow(Y / Y_n, 1.0 / 3) - 16);
                     var_u = (4 * X) / (X + 15 * Y + 3 * Z);
                     var_v = (9 * Y) / (X + 15 * Y + 3 * Z);
                     // U and V are multiplied by 10 before clamping, so small chroma differences
