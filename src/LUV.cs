@@ -48,7 +48,6 @@ namespace AzImageModes
             LHistogram = new long[256];
             UHistogram = new long[256];
             VHistogram = new long[256];
-            LHistogram[0] = UHistogram[0] = VHistogram[0] = 0;
 
             float X;
             float Y;
